@@ -665,6 +665,7 @@ namespace RenreFen
 					this.listDangerLog.DisplayMember="name";
 					this.listDangerLog.ValueMember="id";
 					this.listDangerLog.SelectedIndexChanged +=new System.EventHandler(this.listDangerLog_SelectedIndexChanged);
+					this.listDangerLog_SelectedIndexChanged(sender, e);
 
 					this.listCompany.DataSource =Common.GetlistCompany();
 					this.listCompany.DisplayMember="name";
@@ -760,9 +761,9 @@ namespace RenreFen
 					this.listCarModel.DataSource  =listCarModel.Tables[0];
 					this.listCarModel.DisplayMember ="CarModelName";
 					this.listCarModel.ValueMember  ="CarModelID";
-					this.listCarModel.SelectedValue =listCarModel.Tables[0].Rows[0]["CarModelID"].ToString();
+					this.listCarModel.SelectedValue =listCarModelType.Tables[0].Rows[0]["CarModelID"].ToString();
 					//是否是私车
-					this.textCarTypePrivilege.Text = listCarModel.Tables[0].Rows[0]["CarTypePrivilege"].ToString();
+					this.textCarTypePrivilege.Text = listCarModel.Tables[0].Rows[this.listCarModel.SelectedIndex]["CarTypePrivilege"].ToString();
 				}
 	
 				if(listCarModelType !=null && listCarModelType.Tables[0].Rows.Count >0)
@@ -773,7 +774,7 @@ namespace RenreFen
 
 					this.textNewPrice.Text     =listCarModelType.Tables[0].Rows[0]["newPrice"].ToString();
 					this.listSeatCount.SelectedValue=listCarModelType.Tables[0].Rows[0]["seatCount"].ToString();
-					this.textCarTypePrivilege.Text = listCarModel.Tables[0].Rows[0]["CarTypePrivilege"].ToString();
+					this.textCarTypePrivilege.Text = listCarModel.Tables[0].Rows[this.listCarModel.SelectedIndex]["CarTypePrivilege"].ToString();
 				}
 			}
 			else

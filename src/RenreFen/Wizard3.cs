@@ -205,6 +205,7 @@ namespace RenreFen
             this.checkHa.Size = new System.Drawing.Size(48, 24);
             this.checkHa.TabIndex = 0;
             this.checkHa.Text = "华安";
+            this.checkHa.CheckedChanged += new System.EventHandler(this.checkPa_CheckedChanged);
             // 
             // checkPa
             // 
