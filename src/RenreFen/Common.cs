@@ -129,12 +129,12 @@ namespace RenreFen
 		#region 报价
 		private static decimal Rate(string table, string filter)
 		{
-			DataRow[] rows = Data.Tables[table].Select(filter);
-			if (rows.Length == 0)
+			DataTable dt = Select(table, filter);
+			if (dt.Rows.Count == 0)
 			{
 				return 1;
 			}
-			return Convert.ToDecimal(rows[0]["rate"], CultureInfo.InvariantCulture);
+			return Convert.ToDecimal(dt.Rows[0]["rate"], CultureInfo.InvariantCulture);
 		}
 
 		private static decimal ListRate(int type, int id)
@@ -255,7 +255,7 @@ namespace RenreFen
 					rate *= 0.95M;
 				}
 				decimal business = Math.Round(sum * rate, 2, MidpointRounding.AwayFromZero);
-				dt.Rows.Add(new object[] { Data.Tables["Company"].Select("id='" + id + "'")[0]["name"], business, jqx, business + jqx });
+				dt.Rows.Add(new object[] { Select("Company", "id='" + id + "'").Rows[0]["name"], business, jqx, business + jqx });
 			}
 			return dt;
 		}
