@@ -190,7 +190,7 @@ namespace RenreFen
 			int Year1 =Convert.ToInt32(this.listRegDate.Value.Year);
 			int Month1 =Convert.ToInt32(this.listRegDate.Value.Month);
 		
-			double years=(DateTime.Today.Year -Year1)*12+(DateTime.Today.Month -Month1-1);
+			double years=Math.Max(0,(DateTime.Today.Year -Year1)*12+(DateTime.Today.Month -Month1-1));
 		double newPrice1 = Convert.ToDouble(this.textNewPrice.Text)*(( 1-(years)*((Convert.ToInt32(this.listSeatCount.SelectedValue)<=9)?0.006:0.009)));
 			
 			double yearss =(double)years/(double)12;

@@ -538,6 +538,8 @@ namespace RenreFen
 
 			this.Cursor=Cursors.WaitCursor;
 
+			item.Primary = 0;
+			item.Secondary = 0;
 			item.InsureDsz = 0;
 			item.InsureDszBjmp = 0;
 			item.InsureRyswRysl = 0;
@@ -602,7 +604,7 @@ namespace RenreFen
 			else
 				item.IsHaveJQX = false;
 
-			if (Convert.ToInt32(listInsureClssBjmp.SelectedValue) > 0 || Convert.ToInt32(this.listInsureDszBjmp.SelectedValue) > 0)
+			if ((this.checkInsureClss.Checked && Convert.ToInt32(listInsureClssBjmp.SelectedValue) > 0) || (this.checkInsureDsz.Checked && Convert.ToInt32(this.listInsureDszBjmp.SelectedValue) > 0))
 			{
 				item.IsHaveBaseBjmp = true;
 				if (item.IsTp == true)

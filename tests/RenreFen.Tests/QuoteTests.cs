@@ -85,6 +85,12 @@ namespace RenreFen.Tests
 
 				ui.Click("Wizard5", "btnPrev");
 				Assert.True(ui.Page("Wizard4").Visible);
+
+				ui.Find<CheckBox>("Wizard4", "checkInsureDsz").Checked = false;
+				ui.Click("Wizard4", "btnNext");
+				InsureItem item = ui.Page("Wizard4").item;
+				Assert.Equal(1, item.Primary);
+				Assert.False(item.IsHaveBaseBjmp);
 			}
 		}
 

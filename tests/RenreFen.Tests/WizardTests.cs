@@ -94,6 +94,7 @@ namespace RenreFen.Tests
 				ui.Select("Wizard2", "listCarModel", "1");
 				ui.Find<RadioButton>("Wizard2", "listCarType2").Checked = true;
 				ui.Select("Wizard2", "listGuard", "2");
+				ui.Find<DateTimePicker>("Wizard2", "listRegDate").Value = DateTime.Today;
 				ui.Click("Wizard2", "btnNext");
 
 				InsureItem item = ui.Page("Wizard2").item;
@@ -103,6 +104,8 @@ namespace RenreFen.Tests
 				Assert.Equal(1, item.CarType);
 				Assert.Equal(2, item.CarGuard);
 				Assert.Equal(1, item.CarTypePrivilege);
+				Assert.Equal(189800M, item.Rmzj);
+				Assert.Equal(0M, item.CarUseYear);
 				Assert.Same(item, ui.Page("Wizard3").item);
 				Assert.True(ui.Page("Wizard3").Visible);
 				Assert.False(ui.Page("Wizard2").Visible);
