@@ -37,8 +37,8 @@ namespace RenreFen
 		private System.Windows.Forms.ComboBox listSecondCompany;
 		private System.Windows.Forms.Label label13;
 		private System.Windows.Forms.ComboBox listprovince;
-		private System.Windows.Forms.TextBox textBox1;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.TextBox textKeyword;
+		private System.Windows.Forms.Button btnSearch;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.ComboBox listCarSeries;
 		private System.Windows.Forms.Label label14;
@@ -260,8 +260,8 @@ namespace RenreFen
 			this.listSecondCompany = new System.Windows.Forms.ComboBox();
 			this.label13 = new System.Windows.Forms.Label();
 			this.listprovince = new System.Windows.Forms.ComboBox();
-			this.textBox1 = new System.Windows.Forms.TextBox();
-			this.button1 = new System.Windows.Forms.Button();
+			this.textKeyword = new System.Windows.Forms.TextBox();
+			this.btnSearch = new System.Windows.Forms.Button();
 			this.listCarModel = new System.Windows.Forms.ComboBox();
 			this.label14 = new System.Windows.Forms.Label();
 			this.listCarSeries = new System.Windows.Forms.ComboBox();
@@ -503,23 +503,23 @@ namespace RenreFen
 			this.listprovince.Size = new System.Drawing.Size(148, 21);
 			this.listprovince.TabIndex = 41;
 			// 
-			// textBox1
+			// textKeyword
 			// 
-			this.textBox1.Location = new System.Drawing.Point(320, 68);
-			this.textBox1.Name = "textBox1";
-			this.textBox1.Size = new System.Drawing.Size(152, 20);
-			this.textBox1.TabIndex = 42;
-			this.textBox1.Text = "";
-			this.textBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+			this.textKeyword.Location = new System.Drawing.Point(320, 68);
+			this.textKeyword.Name = "textKeyword";
+			this.textKeyword.Size = new System.Drawing.Size(152, 20);
+			this.textKeyword.TabIndex = 42;
+			this.textKeyword.Text = "";
+			this.textKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textKeyword_KeyPress);
 			// 
-			// button1
+			// btnSearch
 			// 
-			this.button1.Location = new System.Drawing.Point(324, 92);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(44, 23);
-			this.button1.TabIndex = 43;
-			this.button1.Text = "搜索";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnSearch.Location = new System.Drawing.Point(324, 92);
+			this.btnSearch.Name = "btnSearch";
+			this.btnSearch.Size = new System.Drawing.Size(44, 23);
+			this.btnSearch.TabIndex = 43;
+			this.btnSearch.Text = "搜索";
+			this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
 			// 
 			// listCarModel
 			// 
@@ -595,15 +595,15 @@ namespace RenreFen
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.label5);
 			this.Controls.Add(this.textNewPrice);
-			this.Controls.Add(this.textBox1);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.textKeyword);
+			this.Controls.Add(this.btnSearch);
 			this.Controls.Add(this.listModel);
 			this.Controls.Add(this.label3);
 			this.Name = "Wizard2";
 			this.Controls.SetChildIndex(this.label3, 0);
 			this.Controls.SetChildIndex(this.listModel, 0);
-			this.Controls.SetChildIndex(this.button1, 0);
-			this.Controls.SetChildIndex(this.textBox1, 0);
+			this.Controls.SetChildIndex(this.btnSearch, 0);
+			this.Controls.SetChildIndex(this.textKeyword, 0);
 			this.Controls.SetChildIndex(this.textNewPrice, 0);
 			this.Controls.SetChildIndex(this.label5, 0);
 			this.Controls.SetChildIndex(this.label4, 0);
@@ -730,19 +730,19 @@ namespace RenreFen
 			}
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnSearch_Click(object sender, System.EventArgs e)
 		{
-			if(this.textBox1.Text == "")
+			if(this.textKeyword.Text == "")
 			{
 				MessageBox.Show("搜索信息不能为空！","车险计算器");
-				this.textBox1.Focus();
+				this.textKeyword.Focus();
 				return;
 			}
 			SearchCarModel();
 		}
 		private void SearchCarModel()
 		{
-			DataSet listCarModelType =Common.SearchCarModelType(this.textBox1.Text);
+			DataSet listCarModelType =Common.SearchCarModelType(this.textKeyword.Text);
 			if(listCarModelType !=null && listCarModelType.Tables.Count >0  && listCarModelType.Tables[0].Rows.Count > 0)
 			{	
 				//座位 投保记录
@@ -783,16 +783,16 @@ namespace RenreFen
 			}
 		}
 
-		private void textBox1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void textKeyword_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			
 			if(e.KeyChar =='\r')
 			{
 
-				if(this.textBox1.Text == "")
+				if(this.textKeyword.Text == "")
 				{
 					MessageBox.Show("搜索信息不能为空！","车险计算器");
-					this.textBox1.Focus();
+					this.textKeyword.Focus();
 					return;
 				}
 				SearchCarModel();

@@ -11,8 +11,8 @@ namespace RenreFen
 	/// </summary>
 	public class Wizard3 : ucBase
 	{
-		private System.Windows.Forms.GroupBox groupBox3;
-		private System.Windows.Forms.GroupBox groupBox4;
+		private System.Windows.Forms.GroupBox groupCompany;
+		private System.Windows.Forms.GroupBox groupDriver;
         private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label4;
@@ -155,14 +155,14 @@ namespace RenreFen
             this.checkHa = new System.Windows.Forms.CheckBox();
             this.checkPa = new System.Windows.Forms.CheckBox();
             this.checkTp = new System.Windows.Forms.CheckBox();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.groupCompany = new System.Windows.Forms.GroupBox();
             this.label3 = new System.Windows.Forms.Label();
             this.checkAll = new System.Windows.Forms.CheckBox();
             this.checkAb = new System.Windows.Forms.CheckBox();
             this.checkHt = new System.Windows.Forms.CheckBox();
             this.checkZl = new System.Windows.Forms.CheckBox();
             this.checkRm = new System.Windows.Forms.CheckBox();
-            this.groupBox4 = new System.Windows.Forms.GroupBox();
+            this.groupDriver = new System.Windows.Forms.GroupBox();
             this.groupSecond = new System.Windows.Forms.GroupBox();
             this.listSecondSex2 = new System.Windows.Forms.RadioButton();
             this.listSecondSex1 = new System.Windows.Forms.RadioButton();
@@ -180,8 +180,8 @@ namespace RenreFen
             this.listMainDate = new System.Windows.Forms.DateTimePicker();
             this.label1 = new System.Windows.Forms.Label();
             this.listDriver = new System.Windows.Forms.ComboBox();
-            this.groupBox3.SuspendLayout();
-            this.groupBox4.SuspendLayout();
+            this.groupCompany.SuspendLayout();
+            this.groupDriver.SuspendLayout();
             this.groupSecond.SuspendLayout();
             this.groupMain.SuspendLayout();
             this.SuspendLayout();
@@ -224,23 +224,23 @@ namespace RenreFen
             this.checkTp.TabIndex = 2;
             this.checkTp.Text = "太平洋";
             // 
-            // groupBox3
+            // groupCompany
             // 
-            this.groupBox3.Controls.Add(this.label3);
-            this.groupBox3.Controls.Add(this.checkAll);
-            this.groupBox3.Controls.Add(this.checkAb);
-            this.groupBox3.Controls.Add(this.checkHt);
-            this.groupBox3.Controls.Add(this.checkZl);
-            this.groupBox3.Controls.Add(this.checkRm);
-            this.groupBox3.Controls.Add(this.checkHa);
-            this.groupBox3.Controls.Add(this.checkPa);
-            this.groupBox3.Controls.Add(this.checkTp);
-            this.groupBox3.Location = new System.Drawing.Point(8, 12);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(468, 116);
-            this.groupBox3.TabIndex = 16;
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = "保险公司";
+            this.groupCompany.Controls.Add(this.label3);
+            this.groupCompany.Controls.Add(this.checkAll);
+            this.groupCompany.Controls.Add(this.checkAb);
+            this.groupCompany.Controls.Add(this.checkHt);
+            this.groupCompany.Controls.Add(this.checkZl);
+            this.groupCompany.Controls.Add(this.checkRm);
+            this.groupCompany.Controls.Add(this.checkHa);
+            this.groupCompany.Controls.Add(this.checkPa);
+            this.groupCompany.Controls.Add(this.checkTp);
+            this.groupCompany.Location = new System.Drawing.Point(8, 12);
+            this.groupCompany.Name = "groupCompany";
+            this.groupCompany.Size = new System.Drawing.Size(468, 116);
+            this.groupCompany.TabIndex = 16;
+            this.groupCompany.TabStop = false;
+            this.groupCompany.Text = "保险公司";
             // 
             // label3
             // 
@@ -292,17 +292,17 @@ namespace RenreFen
             this.checkRm.TabIndex = 3;
             this.checkRm.Text = "中保";
             // 
-            // groupBox4
+            // groupDriver
             // 
-            this.groupBox4.Controls.Add(this.groupSecond);
-            this.groupBox4.Controls.Add(this.groupMain);
-            this.groupBox4.Controls.Add(this.listDriver);
-            this.groupBox4.Location = new System.Drawing.Point(8, 132);
-            this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new System.Drawing.Size(468, 172);
-            this.groupBox4.TabIndex = 17;
-            this.groupBox4.TabStop = false;
-            this.groupBox4.Text = "指定驾驶员";
+            this.groupDriver.Controls.Add(this.groupSecond);
+            this.groupDriver.Controls.Add(this.groupMain);
+            this.groupDriver.Controls.Add(this.listDriver);
+            this.groupDriver.Location = new System.Drawing.Point(8, 132);
+            this.groupDriver.Name = "groupDriver";
+            this.groupDriver.Size = new System.Drawing.Size(468, 172);
+            this.groupDriver.TabIndex = 17;
+            this.groupDriver.TabStop = false;
+            this.groupDriver.Text = "指定驾驶员";
             // 
             // groupSecond
             // 
@@ -458,16 +458,16 @@ namespace RenreFen
             // 
             // Wizard3
             // 
-            this.Controls.Add(this.groupBox4);
-            this.Controls.Add(this.groupBox3);
+            this.Controls.Add(this.groupDriver);
+            this.Controls.Add(this.groupCompany);
             this.Name = "Wizard3";
-            this.Controls.SetChildIndex(this.groupBox3, 0);
-            this.Controls.SetChildIndex(this.groupBox4, 0);
+            this.Controls.SetChildIndex(this.groupCompany, 0);
+            this.Controls.SetChildIndex(this.groupDriver, 0);
             this.Controls.SetChildIndex(this.btnPrev, 0);
             this.Controls.SetChildIndex(this.btnNext, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
-            this.groupBox3.ResumeLayout(false);
-            this.groupBox4.ResumeLayout(false);
+            this.groupCompany.ResumeLayout(false);
+            this.groupDriver.ResumeLayout(false);
             this.groupSecond.ResumeLayout(false);
             this.groupMain.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -495,9 +495,9 @@ namespace RenreFen
 		private void Displaydriver()
 		{
 			if(checkPa.Checked ||checkHa.Checked)
-				groupBox4.Visible=true;
+				groupDriver.Visible=true;
 			else
-				groupBox4.Visible=false;
+				groupDriver.Visible=false;
 
 			if(listDriver.SelectedValue.ToString()=="1")
 			{

@@ -40,16 +40,16 @@ namespace RenreFen.Tests
 		{
 			using (Ui ui = new Ui())
 			{
-				ui.Find<TextBox>("Wizard2", "textBox1").Text = "GL8";
-				ui.Click("Wizard2", "button1");
+				ui.Find<TextBox>("Wizard2", "textKeyword").Text = "GL8";
+				ui.Click("Wizard2", "btnSearch");
 				Assert.Equal("1", ui.Find<ComboBox>("Wizard2", "listCarSeries").SelectedValue);
 				Assert.Equal("2", ui.Find<ComboBox>("Wizard2", "listCarModel").SelectedValue);
 				Assert.Equal("0", ui.Find<TextBox>("Wizard2", "textCarTypePrivilege").Text);
 				Assert.Equal("259900", ui.Find<TextBox>("Wizard2", "textNewPrice").Text);
 				Assert.Equal("7", ui.Find<ComboBox>("Wizard2", "listSeatCount").SelectedValue);
 
-				ui.Find<TextBox>("Wizard2", "textBox1").Text = "雅阁";
-				ui.PressEnter("Wizard2", "textBox1");
+				ui.Find<TextBox>("Wizard2", "textKeyword").Text = "雅阁";
+				ui.PressEnter("Wizard2", "textKeyword");
 				Assert.Equal("3", ui.Find<ComboBox>("Wizard2", "listCarSeries").SelectedValue);
 				Assert.Equal("5", ui.Find<ComboBox>("Wizard2", "listCarModel").SelectedValue);
 				Assert.Equal(2, ui.Find<ComboBox>("Wizard2", "listModel").Items.Count);
@@ -124,16 +124,16 @@ namespace RenreFen.Tests
 				{
 					Assert.True(ui.Find<CheckBox>("Wizard3", name).Checked, name);
 				}
-				Assert.True(ui.Find<GroupBox>("Wizard3", "groupBox4").Visible);
+				Assert.True(ui.Find<GroupBox>("Wizard3", "groupDriver").Visible);
 				ui.Find<CheckBox>("Wizard3", "checkAll").Checked = false;
 				foreach (string name in companies)
 				{
 					Assert.False(ui.Find<CheckBox>("Wizard3", name).Checked, name);
 				}
-				Assert.False(ui.Find<GroupBox>("Wizard3", "groupBox4").Visible);
+				Assert.False(ui.Find<GroupBox>("Wizard3", "groupDriver").Visible);
 
 				ui.Check("Wizard3", "checkHa");
-				Assert.True(ui.Find<GroupBox>("Wizard3", "groupBox4").Visible);
+				Assert.True(ui.Find<GroupBox>("Wizard3", "groupDriver").Visible);
 				ui.Select("Wizard3", "listDriver", "1");
 				Assert.True(ui.Find<GroupBox>("Wizard3", "groupMain").Visible);
 				Assert.False(ui.Find<GroupBox>("Wizard3", "groupSecond").Visible);
