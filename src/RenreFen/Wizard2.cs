@@ -187,21 +187,21 @@ namespace RenreFen
 		
 			//使用年数		
 		
-			int Year1 =Convert.ToInt32(this.listRegDate.Value.Year);
-			int Month1 =Convert.ToInt32(this.listRegDate.Value.Month);
+			int regYear =this.listRegDate.Value.Year;
+			int regMonth =this.listRegDate.Value.Month;
 		
-			double years=Math.Max(0,(DateTime.Today.Year -Year1)*12+(DateTime.Today.Month -Month1-1));
-		double newPrice1 = Convert.ToDouble(this.textNewPrice.Text)*(( 1-(years)*((Convert.ToInt32(this.listSeatCount.SelectedValue)<=9)?0.006:0.009)));
+			double useMonths=Math.Max(0,(DateTime.Today.Year -regYear)*12+(DateTime.Today.Month -regMonth-1));
+		double rmzj = Convert.ToDouble(this.textNewPrice.Text)*(( 1-(useMonths)*((Convert.ToInt32(this.listSeatCount.SelectedValue)<=9)?0.006:0.009)));
 			
-			double yearss =(double)years/(double)12;
-			item.CarUseYear =Convert.ToDecimal(yearss);
+			double useYears =useMonths/12;
+			item.CarUseYear =Convert.ToDecimal(useYears);
 			item.CarCity     =Convert.ToInt32(this.listprovince.SelectedValue);
 			item.CarModel    =Convert.ToInt32(this.listCarModel.SelectedValue);
 			item.CarModelType=Convert.ToInt32(this.listCarSeries.SelectedValue);
 			item.SeatCount   =Convert.ToInt32(this.listSeatCount.SelectedValue);
 			item.NewPrice    =Convert.ToDecimal(this.textNewPrice.Text);
-			item.CarRegYear  =Convert.ToInt32(this.listRegDate.Value.Year);
-			item.CarRegMonth =Convert.ToInt32(this.listRegDate.Value.Month);
+			item.CarRegYear  =this.listRegDate.Value.Year;
+			item.CarRegMonth =this.listRegDate.Value.Month;
 			item.InsureLog   =Convert.ToInt32(this.listInsureLog.SelectedValue);
 			item.DangerLog   =Convert.ToInt32(this.listDangerLog.SelectedValue);
 			item.DangerNo    =Convert.ToInt32(this.listDanagerNo.SelectedValue);
@@ -209,20 +209,17 @@ namespace RenreFen
 			item.CarGuard    =Convert.ToInt32(this.listGuard.SelectedValue);
 			item.InsureCompany =Convert.ToInt32(this.listCompany.SelectedValue);
 			item.InsureSecondCompany = Convert.ToInt32(this.listSecondCompany.SelectedValue);
-			int months = (DateTime.Now.Year - Year1)*12 + DateTime.Now.Month - Month1;
-			decimal tempPrice =0;
+			int months = (DateTime.Now.Year - regYear)*12 + DateTime.Now.Month - regMonth;
 			if(item.SeatCount <= 9)
 			{
-				tempPrice =item.NewPrice - item.NewPrice*(0.006M*months);
+				item.ZjPrice =item.NewPrice - item.NewPrice*(0.006M*months);
 			}
 			else
 			{
-				tempPrice =item.NewPrice - item.NewPrice*(0.009M*months);
+				item.ZjPrice =item.NewPrice - item.NewPrice*(0.009M*months);
 			}
-			item.ZjPrice =tempPrice;
-			item.Rmzj =Convert.ToDecimal(newPrice1);
+			item.Rmzj =Convert.ToDecimal(rmzj);
 
-			item.CarUseYear =Convert.ToDecimal(yearss);
 			item.CarTypePrivilege =Convert.ToInt32(this.textCarTypePrivilege.Text);
 
 			this.Cursor =Cursors.Arrow;
@@ -852,7 +849,7 @@ namespace RenreFen
 		}
 		private void ListInsureLog()
 		{
-			listRegDate.MinDate=new DateTime(DateTime.Now.Year-Convert.ToInt32(15),1,1);
+			listRegDate.MinDate=new DateTime(DateTime.Now.Year-15,1,1);
 			listRegDate.MaxDate=DateTime.Now;
 			//投保记录
 			listInsureLog.DataSource=Common.GetList(5);
@@ -866,7 +863,7 @@ namespace RenreFen
 			DataTable dt =new DataTable();
 			dt.Columns.Add("id");
 			dt.Columns.Add("name");		
-			for (int i = 3,iCount=20;i<=iCount;i++)
+			for (int i = 3;i<=20;i++)
 			{	
 				DataRow dr=dt.NewRow();
 				dr["id"]=i;
