@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 
 namespace RenreFen
 {
@@ -90,34 +89,34 @@ namespace RenreFen
 
 			if(item.DriverCount==1)
 			{
-				item.MainYear=Convert.ToInt32(listMainDate.Value.Year);
-				item.MainMonth=Convert.ToInt32(listMainDate.Value.Month);
+				item.MainYear=listMainDate.Value.Year;
+				item.MainMonth=listMainDate.Value.Month;
 				if(listSex1.Checked)
 					item.MainSex=1;
 				else
 					item.MainSex=0;
-				item.MainCardYear=Convert.ToInt32(listCardRegDate.Value.Year);
-				item.MainCardMonth=Convert.ToInt32(listCardRegDate.Value.Month);
+				item.MainCardYear=listCardRegDate.Value.Year;
+				item.MainCardMonth=listCardRegDate.Value.Month;
 			}
 			else if(item.DriverCount==2)
 			{
-				item.MainYear=Convert.ToInt32(listMainDate.Value.Year);
-				item.MainMonth=Convert.ToInt32(listMainDate.Value.Month);
+				item.MainYear=listMainDate.Value.Year;
+				item.MainMonth=listMainDate.Value.Month;
 				if(listSex1.Checked)
 					item.MainSex=1;
 				else
 					item.MainSex=0;
-				item.MainCardYear=Convert.ToInt32(listCardRegDate.Value.Year);
-				item.MainCardMonth=Convert.ToInt32(listCardRegDate.Value.Month);
+				item.MainCardYear=listCardRegDate.Value.Year;
+				item.MainCardMonth=listCardRegDate.Value.Month;
 
-				item.SecondYear=Convert.ToInt32(listSecondDate.Value.Year);
-				item.SecondMonth=Convert.ToInt32(listSecondDate.Value.Month);
+				item.SecondYear=listSecondDate.Value.Year;
+				item.SecondMonth=listSecondDate.Value.Month;
 				if(listSecondSex1.Checked)
 					item.SecondSex=1;
 				else
 					item.SecondSex=0;
-				item.SecondCardYear=Convert.ToInt32(listSecondCardRegDate.Value.Year);
-				item.SecondCardMonth=Convert.ToInt32(listSecondCardRegDate.Value.Month);
+				item.SecondCardYear=listSecondCardRegDate.Value.Year;
+				item.SecondCardMonth=listSecondCardRegDate.Value.Month;
 			}
 			else
 			{
