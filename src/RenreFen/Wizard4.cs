@@ -595,7 +595,7 @@ namespace RenreFen
 			}
 			if(this.checkInsureXzsb.Checked)
 			{
-				item.InsureXzsb = Convert.ToInt32(Convert.ToDecimal(this.textInsureXzsb.Text));
+				item.InsureXzsb = Convert.ToInt32(this.textInsureXzsb.Text);
 				item.Secondary += 1;
 			}
 
@@ -607,7 +607,7 @@ namespace RenreFen
 			if ((this.checkInsureClss.Checked && Convert.ToInt32(listInsureClssBjmp.SelectedValue) > 0) || (this.checkInsureDsz.Checked && Convert.ToInt32(this.listInsureDszBjmp.SelectedValue) > 0))
 			{
 				item.IsHaveBaseBjmp = true;
-				if (item.IsTp == true)
+				if (item.IsTp)
 				{
 					item.Secondary += 1;
 				}
